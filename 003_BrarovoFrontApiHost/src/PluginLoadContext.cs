@@ -14,9 +14,16 @@ namespace Brarovo.Front.Api.Host
 	{
 		private readonly AssemblyDependencyResolver resolver;
 
-		private readonly string runtimeDirectory;
+		private readonly SerializableLog log;
 
-		private readonly string[] dotnetSharedSubfolders;
+		private readonly string runtimeDirectory = Path.GetDirectoryName(typeof(object).Assembly.Location);
+
+		private readonly string[] dotnetSharedSubfolders =
+		{
+			Path.Combine("{0}", "Microsoft.NETCore.App", "{1}"),
+			Path.Combine("{0}", "Microsoft.AspNetCore.App", "{1}"),
+			Path.Combine("{0}", "Microsoft.WindowsDesktop.App", "{1}")
+		};
 
 		internal readonly string[] versionedApiAssembliesInDefaultContext;
 
