@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Brarovo.CashServer.Services.Data;
-using Brarovo.Common.Localization;
 using Brarovo.Front.Api;
 using Brarovo.Front.Common;
 using Brarovo.Front.Common.Ui.MvcFramework.Core;

@@ -1,7 +1,6 @@
 #nullable enable
 
 using System;
-using Brarovo.Common.Localization;
 using Brarovo.CashServer.Services.Extensions;
 using Brarovo.Data;
 using Brarovo.Framework.Common.Logging;

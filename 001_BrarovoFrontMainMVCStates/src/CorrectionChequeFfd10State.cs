@@ -6,7 +6,6 @@ using Brarovo.Front.Api.Data.CashRegisters;
 using Brarovo.Front.Api.Extensions;
 using Brarovo.Front.Common.Ui.MvcFramework.ModelInterfaces.Hardware.CashRegisters;
 using Brarovo.Front.Controllers.Core.Interfaces;
-using Brarovo.Front.Controllers.Interfaces.CashRegisters;
 using Brarovo.Front.Localization.Resources;
 using Brarovo.Front.Views.Hardware;
 

@@ -4,7 +4,6 @@ using Brarovo.Front.Common.Ui.MvcFramework.Core;
 using Brarovo.Front.Common.Ui.MvcFramework.ModelInterfaces;
 using Brarovo.Front.Common.Ui.MvcFramework.ModelInterfaces.LoyaltyActionsMenu;
 using Brarovo.Front.Controllers.Core.Interfaces;
-using Brarovo.Front.MVC.StateMachines.Client.ScreenStates.Shared;
 using Brarovo.Front.Views;
 
 namespace Brarovo.Front.Main.MVC.States

@@ -43,6 +43,17 @@ namespace Brarovo.Front.Main.MVC
         private IDocumentService documentService;
         private IOrderService orderService;
 
+        public PrintManager(ICashRegisterService cashRegisterService, ILocalDevicesService localDevicesService,
+            IConfigService configService, IDocumentService documentService, IOrderService orderService)
+            : base(localDevicesService)
+        {
+            this.cashRegisterService = cashRegisterService;
+            this.localDevicesService = localDevicesService;
+            this.configService = configService;
+            this.documentService = documentService;
+            this.orderService = orderService;
+        }
+
         public void InitStimulsoftReports()
         {
             ReportTemplates.InitStimulSoftReports();

@@ -1,0 +1,8 @@
+namespace Brarovo.CashServer.Services.Data.Deliveries
+{
+    public enum DeliveryInvoiceFormat
+    {
+        Cheque,
+        A4
+    }
+}

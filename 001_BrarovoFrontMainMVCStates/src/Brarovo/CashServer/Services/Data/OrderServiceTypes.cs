@@ -1,0 +1,13 @@
+using System;
+
+namespace Brarovo.CashServer.Services.Data
+{
+    [Flags]
+    public enum OrderServiceTypes
+    {
+        None = 0,
+        Common = 1,
+        DeliveryByCourier = 2,
+        DeliveryPickUp = 4
+    }
+}

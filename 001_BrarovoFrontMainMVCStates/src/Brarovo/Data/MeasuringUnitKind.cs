@@ -1,0 +1,10 @@
+namespace Brarovo.Data
+{
+    public enum MeasuringUnitKind
+    {
+        Piece,
+        Weight,
+        Length,
+        Volume
+    }
+}

@@ -1,0 +1,10 @@
+namespace Brarovo.Front.Common.MessageBox
+{
+    public enum DialogResult
+    {
+        OK,
+        Cancel,
+        Ignore,
+        Reset
+    }
+}
