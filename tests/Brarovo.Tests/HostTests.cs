@@ -21,16 +21,19 @@ namespace Brarovo.Tests
                 RedirectStandardError = true
             };
             start.ArgumentList.Add(typeof(PluginLoadContext).Assembly.Location);
+            start.ArgumentList.Add(Path.Combine(Bin, "Brarovo.Front.Main.MVC.States.dll"));
             start.ArgumentList.Add(Path.Combine(Bin, "Brarovo.Telemetry.dll"));
-            start.ArgumentList.Add(Path.Combine(Bin, "OpenTelemetry.Api.dll"));
             using var host = Process.Start(start)!;
             string output = host.StandardOutput.ReadToEnd();
             string errors = host.StandardError.ReadToEnd();
             host.WaitForExit();
 
             Assert.True(host.ExitCode == 0, errors);
-            Assert.Contains("OpenTelemetry.Api: default", output);
+            Assert.Contains($"Brarovo.Telemetry: default ({Path.Combine(Bin, "Brarovo.Telemetry.dll")})", output);
             Assert.Contains($"log4net: plugin ({Path.Combine(Bin, "log4net.dll")})", output);
+            // Not loaded by the host, so taken from the shared framework folder into the plugin's context.
+            string sharedFramework = Path.GetDirectoryName(typeof(object).Assembly.Location)!;
+            Assert.Contains($"System.Xml.XDocument: plugin ({Path.Combine(sharedFramework, "System.Xml.XDocument.dll")})", output);
             Assert.Contains("System.Runtime: default", output);
         }
 
