@@ -14,7 +14,7 @@ namespace Brarovo.Telemetry
     /// </summary>
     public static class BrarovoTelemetry
     {
-        public const string SourceName = "Brarovo";
+        private const string SourceName = "Brarovo";
 
         public static readonly ActivitySource ActivitySource = new ActivitySource(SourceName);
 
@@ -22,17 +22,12 @@ namespace Brarovo.Telemetry
         private static TracerProvider tracerProvider;
         private static MeterProvider meterProvider;
 
-        public static bool IsStarted => tracerProvider != null;
-
         /// <summary>
         /// Starts exporting to the collector at <paramref name="endpoint"/> (e.g. http://127.0.0.1:4318).
         /// Meters whose names start with the "brarovo." prefix are exported.
         /// </summary>
-        public static void Start(string endpoint, string sessionId, int metricExportIntervalMs = 60000)
+        public static void Start(string endpoint, string sessionId)
         {
-            if (string.IsNullOrEmpty(endpoint))
-                throw new ArgumentException("Endpoint cannot be null or empty", nameof(endpoint));
-
             lock (SyncRoot)
             {
                 if (tracerProvider != null)
@@ -63,7 +58,7 @@ namespace Brarovo.Telemetry
                     .SetResourceBuilder(resource)
                     .AddMeter(TelemetryNames.Prefix + "*")
                     .AddReader(new PeriodicExportingMetricReader(
-                        new LoggingMetricExporter(metricOptions, metricsEndpoint, sessionId), metricExportIntervalMs))
+                        new LoggingMetricExporter(metricOptions, metricsEndpoint, sessionId)))
                     .Build();
             }
         }

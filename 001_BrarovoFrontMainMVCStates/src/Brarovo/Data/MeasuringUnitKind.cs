@@ -4,7 +4,6 @@ namespace Brarovo.Data
     {
         Piece,
         Weight,
-        Length,
-        Volume
+        Length
     }
 }

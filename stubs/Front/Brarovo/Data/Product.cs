@@ -31,13 +31,11 @@ namespace Brarovo.Data
 
     public sealed class MeasuringUnit
     {
-        public string Name { get; set; }
         public MeasuringUnitKind Kind { get; set; }
     }
 
     public sealed class ProductContainer
     {
-        public string Name { get; set; }
         public decimal Amount { get; set; }
     }
 }
