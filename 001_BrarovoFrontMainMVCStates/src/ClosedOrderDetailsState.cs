@@ -185,7 +185,7 @@ namespace Brarovo.Front.Main.MVC.States
 
                 AddDisposable(
                     ViewState.ControllerFactory
-                        .GetClosedOrdersNavigation(filteredOrdersNavigation));
+                        .GetClosedOrdersNavigation(filteredOrdersNavigation ?? allOrders.CurrentClosedOrders));
             }
         }
 

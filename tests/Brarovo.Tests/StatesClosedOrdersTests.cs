@@ -199,7 +199,7 @@ namespace Brarovo.Tests
                 var observer = front.Controllers.Get(nameof(ControllerFactory.GetCurrentTerminalOrderStornoObserve));
                 Assert.Equal(order.Id, observer.Args[0]);
                 Assert.Same(observer, detailsController.Args[2]);
-                Assert.Same(filtered, front.Controllers.Get(nameof(ControllerFactory.GetClosedOrdersNavigation)).Args[0]);
+                Assert.Same(details.Navigation, front.Controllers.Get(nameof(ControllerFactory.GetClosedOrdersNavigation)).Args[0]);
                 Assert.Equal(3, created.Count);
             }
 
