@@ -777,7 +777,7 @@ namespace Brarovo.Front.Api.Tests.Framework.Common
         /// <summary>
         ///     Идентификатор модификатора «Сервелат».
         /// </summary>
-        public static readonly Guid CervelatId = new Guid("91114594-E238-410B-98C3-D39EF752A48B");
+        public static readonly Guid CervelatId = new Guid("30396F4B-87E7-4096-93EA-FCDFEBBB2B46");
 
         /// <summary>
         ///     Название модификатора «Сервелат».

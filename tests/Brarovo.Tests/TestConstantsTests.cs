@@ -21,5 +21,11 @@ namespace Brarovo.Tests
                 TestConstants.QuickMenuExpectedPresence.Keys.Select(key => key.section).ToHashSet());
             Assert.All(TestConstants.SectionKitchenDisplayTexts.Values, texts => Assert.NotEmpty(texts));
         }
+
+        [Fact]
+        public void CervelatModifierHasItsOwnIdentifier()
+        {
+            Assert.NotEqual(TestConstants.StandardCheeseId, TestConstants.CervelatId);
+        }
     }
 }
