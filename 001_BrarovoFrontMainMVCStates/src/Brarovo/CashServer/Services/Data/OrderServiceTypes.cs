@@ -7,7 +7,6 @@ namespace Brarovo.CashServer.Services.Data
     {
         None = 0,
         Common = 1,
-        DeliveryByCourier = 2,
-        DeliveryPickUp = 4
+        DeliveryByCourier = 2
     }
 }
