@@ -9,7 +9,6 @@ using Brarovo.Front.Common.Ui.Core.Collections;
 using Brarovo.Front.Common.Ui.MvcFramework.ModelInterfaces;
 using Brarovo.Front.Common.Ui.MvcFramework.ViewModels.PastOrders.ClosedOrders;
 using Brarovo.Front.Controllers.Interfaces;
-using Brarovo.Front.Main.MVC.States;
 using Brarovo.Front.Views;
 using Brarovo.Framework.Common.Logging;
 
@@ -145,19 +144,19 @@ namespace Brarovo.Front.Main.MVC.States
             var allOrders = ViewState.ModelFactory.AllOrders;
             // True when the order is in the current closed orders list; that list then serves for
             // navigation when no filtered list was given.
-            var closedOrderWasRemovedFromAllOrders = allOrders.CurrentClosedOrders.Contains(closedOrder);
+            var closedOrderIsInCurrentClosedOrders = allOrders.CurrentClosedOrders.Contains(closedOrder);
             
             var closedOrderDetails = AddDisposable(
                 ViewState.ModelFactory.GetClosedOrderDetailsView(
                     closedOrder!,
-                    filteredOrdersNavigation ?? (closedOrderWasRemovedFromAllOrders
+                    filteredOrdersNavigation ?? (closedOrderIsInCurrentClosedOrders
                         ? allOrders.CurrentClosedOrders
                         : null)));
             View = ViewState.ViewFactory
                 .GetView<ClosedOrderDetailsView>(closedOrderDetails);
             // With no navigation list the plain details controller is used. Otherwise removal
             // observation and navigation controllers are added as well.
-            if (filteredOrdersNavigation == null && closedOrderWasRemovedFromAllOrders == false)
+            if (filteredOrdersNavigation == null && closedOrderIsInCurrentClosedOrders == false)
             {
                 AddDisposable(
                     ViewState.ControllerFactory

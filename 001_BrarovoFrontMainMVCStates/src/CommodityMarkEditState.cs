@@ -33,7 +33,7 @@ namespace Brarovo.Front.Main.MVC.States
         /// </summary>
         private readonly IBarcodeProductSearchController? barcodeProductSearchController;
         
-        private Func<IEnumerable<IProductModel>>? prevGetOrderFilteredProducts;
+        private Func<IEnumerable<IProductModel>>? prevGetFilteredProducts;
         private BarcodeProductSearchScope prevSearchScope;
 
         public CommodityMarkEditState(IBaseOrder order,
@@ -102,7 +102,7 @@ namespace Brarovo.Front.Main.MVC.States
             {
                 // The previous delegate and scope are saved before being replaced, so that
                 // BeforeExit can restore them on the shared controller.
-                prevGetOrderFilteredProducts = barcodeProductSearchController.GetFilteredProducts;
+                prevGetFilteredProducts = barcodeProductSearchController.GetFilteredProducts;
                 prevSearchScope = barcodeProductSearchController.SearchScope;
                 barcodeProductSearchController.GetFilteredProducts = () => model.FilteredProducts;
                 barcodeProductSearchController.SearchScope = searchScope;
@@ -121,7 +121,7 @@ namespace Brarovo.Front.Main.MVC.States
             if (barcodeProductSearchController is null)
                 return;
 
-            barcodeProductSearchController.GetFilteredProducts = prevGetOrderFilteredProducts;
+            barcodeProductSearchController.GetFilteredProducts = prevGetFilteredProducts;
             barcodeProductSearchController.SearchScope = prevSearchScope;
         }
 
@@ -130,12 +130,12 @@ namespace Brarovo.Front.Main.MVC.States
             ConvertResult(object result)
         {
             // Results that are not a DialogResult count as no scan.
-            if (result is not DialogResult)
+            if (result is not DialogResult dialogResult)
             {
                 return (CommodityMarkState.None, null, null);
             }
 
-            switch ((DialogResult) result)
+            switch (dialogResult)
             {
                 case DialogResult.OK:
                     return (CommodityMarkState.ScanSuccess, model.CommodityMarkInfo, model.Codes);

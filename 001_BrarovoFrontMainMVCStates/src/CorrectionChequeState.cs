@@ -7,7 +7,6 @@ using Brarovo.Front.Api.Data.CashRegisters;
 using Brarovo.Front.Api.Extensions;
 using Brarovo.Front.Common.Ui.MvcFramework.ModelInterfaces.Hardware.CashRegisters;
 using Brarovo.Front.Localization.Resources;
-using Brarovo.Front.Main.MVC.States;
 using Brarovo.Front.Views.Hardware;
 
 namespace Brarovo.Front.Main.MVC.States

@@ -219,13 +219,11 @@ namespace Brarovo.Front.Main.MVC
                 // on each sticker and is unaffected by the later filtering.
                 var stickersCount = itemAndItsModifiersList.Sum(orderEntry => orderEntry.GetCopiesCount());
 
-                var printableItemAndItsModifiersList = itemAndItsModifiersList;
-                
                 // Stickers are numbered across all copies of all printable items in the order, so
                 // StickerNumber is the position in that flattened sequence and NumberOfCopy is the
                 // copy index within one item. Example: item A with 2 copies then item B with 3
                 // gives A as stickers 1-2 and B as stickers 3-5, with copies 1-3 for B.
-                var printItems = printableItemAndItsModifiersList
+                var printItems = itemAndItsModifiersList
                     .SelectMany(orderItem => Enumerable.Repeat(orderItem, orderItem.GetCopiesCount())
                         .Select((entry, indexOfCopy) => new {entry, indexOfCopy}))
                     .Select((orderEntryRepeatedInstance, stickerIndex) => new
@@ -293,7 +291,7 @@ namespace Brarovo.Front.Main.MVC
                 new Left(FrontCorporatedProperties.Instance.CompanyName + " - " +
                          FrontCorporatedProperties.Instance.LegalName),
                 new Np(),
-                new Left(string.Format($"{CashPageLocalResources.ClosedOrders} {DateTime.Now:dd.MM.yyyy HH:mm}")),
+                new Left($"{CashPageLocalResources.ClosedOrders} {DateTime.Now:dd.MM.yyyy HH:mm}"),
                 new Np(),
                 GetListPartMarkup(orders)
             );
@@ -366,7 +364,7 @@ namespace Brarovo.Front.Main.MVC
             IBarcode barcode = null;
             // Generated barcodes are marked as trigger codes; barcodes taken from a container pass
             // false.
-            bool isGuidTriggerCode = true;
+            bool isTriggerCode = true;
             if (product.IsValidForBarcode)
             {
                 if (isBarcodeEan128Used)
@@ -406,7 +404,7 @@ namespace Brarovo.Front.Main.MVC
                 }
             }
 
-            (IBarcode barcodePrint, bool triggerCode)? barcodeInfo = barcode != null ? (barcode, isGuidTriggerCode) : ((IBarcode, bool)?) null;
+            (IBarcode barcode, bool triggerCode)? barcodeInfo = barcode != null ? (barcode, isTriggerCode) : null;
 
             if (barcodeInfo.HasValue)
             {
