@@ -40,7 +40,7 @@ namespace Brarovo.Tests
         {
             AgentPrintManager.Clear();
             ReportTemplates.CustomTemplatesSetting.Clear();
-            ReportTemplates.InitStimulSoftReports();
+            ReportTemplates.InitStimulsoftReports();
             ReportTemplates.ShownReports.Clear();
             ServiceFactory.Instance.UserInteraction.YesNoAnswer = false;
             ServiceFactory.Instance.UserInteraction.YesNoRequests.Clear();

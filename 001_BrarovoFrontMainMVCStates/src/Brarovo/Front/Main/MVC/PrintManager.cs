@@ -56,7 +56,7 @@ namespace Brarovo.Front.Main.MVC
 
         public void InitStimulsoftReports()
         {
-            ReportTemplates.InitStimulSoftReports();
+            ReportTemplates.InitStimulsoftReports();
         }
 
         public void PrintBill( IBaseOrder order, IUser currentUser, bool reprintBill, bool allowTerminalOverride)

@@ -31,7 +31,7 @@ namespace Brarovo.Front.Views.Cheques
 
         public static List<(string Report, object[] Inputs)> ShownReports { get; } = new();
 
-        public static void InitStimulSoftReports()
+        public static void InitStimulsoftReports()
         {
             loadedTemplates = new Dictionary<StiReportType, string>(CustomTemplatesSetting);
         }
