@@ -37,7 +37,7 @@ namespace Brarovo.Front.Api.Host
 					var msKeys = new[] { "b77a5c561934e089", "31bf3856ad364e35", "b03f5f7f11d50a3a", "cc7b13ffcd2ddd51", "adb9793829ddae60" };
 					// Formats the 8-byte token as lowercase hex with no dashes, e.g. bytes B7-7A-…
 					// become "b77a…", to compare with the list above.
-					string tokenString = System.BitConverter.ToString(pkToken).Replace("-", "").ToLowerInvariant();
+					string tokenString = BitConverter.ToString(pkToken).Replace("-", "").ToLowerInvariant();
 					return msKeys.Any((msToken) => tokenString == msToken);
 				}
 				return false;
@@ -72,7 +72,7 @@ namespace Brarovo.Front.Api.Host
 			}
 
 			// Only Windows and Linux are handled; any other OS throws.
-			throw new PlatformNotSupportedException($"OS '{RuntimeInformation.OSDescription} ({(global::System.Environment.OSVersion)})' is not supported!");
+			throw new PlatformNotSupportedException($"OS '{RuntimeInformation.OSDescription} ({Environment.OSVersion})' is not supported!");
 		}
 
 		internal static string ToNativeAssemblyFileName(this string unmanagedDllName)
@@ -89,7 +89,7 @@ namespace Brarovo.Front.Api.Host
 				return unmanagedDllName + ".so";
 			}
 
-			throw new PlatformNotSupportedException($"OS '{RuntimeInformation.OSDescription} ({(global::System.Environment.OSVersion)})' is not supported!");
+			throw new PlatformNotSupportedException($"OS '{RuntimeInformation.OSDescription} ({Environment.OSVersion})' is not supported!");
 		}
 	}
 }

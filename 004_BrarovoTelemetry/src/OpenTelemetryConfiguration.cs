@@ -1,7 +1,9 @@
 using System;
 using System.Diagnostics;
 using log4net;
+using OpenTelemetry;
 using OpenTelemetry.Exporter;
+using OpenTelemetry.Metrics;
 using OpenTelemetry.Resources;
 using OpenTelemetry.Trace;
 using Brarovo.Framework.Common;
@@ -26,7 +28,7 @@ namespace Brarovo.Telemetry
             this.sessionId = sessionId;
         }
 
-        public override OpenTelemetry.ExportResult Export(in OpenTelemetry.Batch<OpenTelemetry.Metrics.Metric> batch)
+        public override ExportResult Export(in Batch<Metric> batch)
         {
             // Times only the base export, so elapsedMs is network and serialisation time for this
             // batch.
@@ -35,7 +37,7 @@ namespace Brarovo.Telemetry
             var exportResult = base.Export(in batch);
 
             stopwatch.Stop();
-            if (exportResult == OpenTelemetry.ExportResult.Success)
+            if (exportResult == ExportResult.Success)
             {
                 Log.Info($"Telemetry metrics sent: metrics={batch.Count}, elapsedMs={stopwatch.ElapsedMilliseconds}, SessionId={sessionId}, endpoint={endpoint}");
             }

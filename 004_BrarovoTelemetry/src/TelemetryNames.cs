@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 
@@ -438,12 +439,12 @@ namespace Brarovo.Telemetry
         /// The timestamp is taken here in UTC. The receiver is not null-checked. TryStartActivity
         /// can return null, so callers must check for null before calling this.
         /// </summary>
-        public static void AddMetricEvent(this BrarovoActivity activity, string eventName, System.Collections.Generic.Dictionary<string, object> tags = null)
+        public static void AddMetricEvent(this BrarovoActivity activity, string eventName, Dictionary<string, object> tags = null)
         {
-            System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<string, object>> pairs = tags?.Select(t => new System.Collections.Generic.KeyValuePair<string, object>(t.Key, t.Value));
-            pairs = pairs ?? Array.Empty<System.Collections.Generic.KeyValuePair<string, object>>();
-            var tagsColection = new ActivityTagsCollection(pairs);
-            activity.AddEvent(new ActivityEvent(eventName, DateTimeOffset.UtcNow, tagsColection));
+            IEnumerable<KeyValuePair<string, object>> pairs = tags?.Select(t => new KeyValuePair<string, object>(t.Key, t.Value));
+            pairs = pairs ?? Array.Empty<KeyValuePair<string, object>>();
+            var tagsCollection = new ActivityTagsCollection(pairs);
+            activity.AddEvent(new ActivityEvent(eventName, DateTimeOffset.UtcNow, tagsCollection));
         }
 
         /// <summary>
@@ -452,7 +453,7 @@ namespace Brarovo.Telemetry
         /// </summary>
         public static void AddMetricEvent(this BrarovoActivity activity, string eventName, string tagKey, object tagValue)
         {
-            activity.AddMetricEvent(eventName, new System.Collections.Generic.Dictionary<string, object> { { tagKey, tagValue } });
+            activity.AddMetricEvent(eventName, new Dictionary<string, object> { { tagKey, tagValue } });
         }
     }
 }
