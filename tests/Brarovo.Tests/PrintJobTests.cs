@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Brarovo.CashServer.Reports;
 using Brarovo.CashServer.Services.Core;
@@ -17,7 +18,7 @@ using AgentPrintManager = Brarovo.CashServer.Agent.Print.PrintManager;
 
 namespace Brarovo.Tests
 {
-    /// <summary>One test per print job (11 to 21).</summary>
+    /// <summary>One test per print job.</summary>
     public sealed class PrintJobTests : PrintTestBase
     {
         private DeliveryOrder DeliveryOrder()
@@ -30,7 +31,7 @@ namespace Brarovo.Tests
         }
 
         [Fact]
-        public void Job11_PrintBill_GoesToCashRegisterAndAgent_AdditionalServiceChequeHoldsOnlyItsProducts()
+        public void PrintBill_GoesToCashRegisterAndAgent_AdditionalServiceChequeHoldsOnlyItsProducts()
         {
             var order = DeliveryOrder();
             var user = new User { Name = "Kate" };
@@ -49,7 +50,7 @@ namespace Brarovo.Tests
         }
 
         [Fact]
-        public void Job12_PrintDeliveryBill_ChequeOrA4Report_RepeatNumberGrows()
+        public void PrintDeliveryBill_ChequeOrA4Report_RepeatNumberGrows()
         {
             var order = DeliveryOrder();
 
@@ -69,7 +70,7 @@ namespace Brarovo.Tests
         }
 
         [Fact]
-        public void Job13_PrintDeliveryStickers_StandardStickersForEachProductAndSeparateModifier_AmountTimes()
+        public void PrintDeliveryStickers_StandardStickersForEachProductAndSeparateModifier_AmountTimes()
         {
             var bar = new RestaurantSection { Name = "Bar" };
             var croutons = new ChoiceBindingEntry { Product = Product("Croutons", cookingPlace: bar), Amount = 1, Rank = 2 };
@@ -87,7 +88,7 @@ namespace Brarovo.Tests
         }
 
         [Fact]
-        public void Job14_PrintCookingCompleteStickers_NumbersStickersAcrossCopiesOfPrintableItems()
+        public void PrintCookingCompleteStickers_NumbersStickersAcrossCopiesOfPrintableItems()
         {
             // The example of the method's comment: A with 2 copies, then B with 3, gives B stickers 3-5 of 5.
             // A deleted item and one whose kitchen prints no stickers are not counted.
@@ -112,7 +113,7 @@ namespace Brarovo.Tests
         }
 
         [Fact]
-        public void Job15_PrintCourierRouteList_ChequeOnTheSectionOrA4Report()
+        public void PrintCourierRouteList_ChequeOnTheSectionOrA4Report()
         {
             var routeList = new CourierRouteList { Courier = new User { Name = "Max" }, Orders = new[] { DeliveryOrder() } };
 
@@ -128,7 +129,7 @@ namespace Brarovo.Tests
         }
 
         [Fact]
-        public void Job16_PrintClosedOrdersReport_ListsOrdersOnTheDefaultRegister()
+        public void PrintClosedOrdersReport_ListsOrdersOnTheDefaultRegister()
         {
             Config.Routine = CashServerRoutine.Restaurant;
             var orders = new[]
@@ -149,7 +150,7 @@ namespace Brarovo.Tests
         }
 
         [Fact]
-        public void Job17_GetEmployeeAttendanceReportMarkup_SumsTheAttendancesItsSettingsInclude()
+        public void GetEmployeeAttendanceReportMarkup_SumsTheAttendancesItsSettingsInclude()
         {
             var day = new DateTime(2024, 5, 1);
             EmployeeAttendance Attendance(string name, int start, int? end) => new()
@@ -174,7 +175,7 @@ namespace Brarovo.Tests
         }
 
         [Fact]
-        public void Job18_PrintPriceTicket_AllThreeForms()
+        public void PrintPriceTicket_AllThreeForms()
         {
             var product = Product("Cake");
 
@@ -188,7 +189,7 @@ namespace Brarovo.Tests
         }
 
         [Fact]
-        public void Job19_PrintStopListCheque_ProductsByNameWithBalanceOrStopped()
+        public void PrintStopListCheque_ProductsByNameWithBalanceOrStopped()
         {
             var model = new StopListEditModel
             {
@@ -203,12 +204,12 @@ namespace Brarovo.Tests
         }
 
         [Fact]
-        public void Job20_PrintVatInvoiceReport_ShortenedReportAndRollInvoiceOnTheSessionRegister()
+        public void PrintVatInvoiceReport_ShortenedReportAndRollInvoiceOnTheSessionRegister()
         {
             var order = DeliveryOrder();
             var parameters = new VatInvoiceParameters { Number = "V-9", BuyerName = "Buyer Ltd" };
             var items = new AbstractVatInvoiceItem[] { new ProductVatInvoiceItem { Product = Product("Soup"), Amount = 2, Sum = 20, VatSum = 2 } };
-            var payments = new System.Collections.Generic.Dictionary<IPaymentType, decimal> { [new PaymentType { Name = "Cash" }] = 20 };
+            var payments = new Dictionary<IPaymentType, decimal> { [new PaymentType { Name = "Cash" }] = 20 };
             var session = new CafeSession { Number = 3, CashRegister = new CashRegister { Name = "Register 2" } };
 
             PrintManager.PrintVatInvoiceReport(parameters, items, payments, order, session, true);
@@ -222,7 +223,7 @@ namespace Brarovo.Tests
         }
 
         [Fact]
-        public void Job21_InitReports_LoadsTheCustomTemplatesFromTheSetting()
+        public void InitReports_LoadsTheCustomTemplatesFromTheSetting()
         {
             ReportTemplates.CustomTemplatesSetting[StiReportType.PRICE_TICKET] = "{Product}: {Barcode}";
             PrintManager.PrintPriceTicket(Product("Cake"), 2m);
