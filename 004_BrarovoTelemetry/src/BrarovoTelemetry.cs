@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using OpenTelemetry;
 using OpenTelemetry.Exporter;
@@ -36,7 +37,7 @@ namespace Brarovo.Telemetry
                 var baseUri = endpoint.TrimEnd('/');
                 var resource = ResourceBuilder.CreateDefault()
                     .AddService(SourceName)
-                    .AddAttributes(new[] { new System.Collections.Generic.KeyValuePair<string, object>("session.id", sessionId) });
+                    .AddAttributes(new[] { new KeyValuePair<string, object>("session.id", sessionId) });
 
                 tracerProvider = Sdk.CreateTracerProviderBuilder()
                     .SetResourceBuilder(resource)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using Brarovo.CashServer.Reports;
@@ -38,7 +39,7 @@ namespace Brarovo.Tests
             Config.CafeSetup.Instance.UseEan128 = useEan128;
             var product = new Product { Name = "Cheese", Num = "123", UseBalanceForSell = weighed, MeasuringUnit = new MeasuringUnit { Kind = unit } };
 
-            PrintManager.PrintPriceTicket(product, decimal.Parse(amount, System.Globalization.CultureInfo.InvariantCulture));
+            PrintManager.PrintPriceTicket(product, decimal.Parse(amount, CultureInfo.InvariantCulture));
 
             Assert.Equal((symbology, barcode), (PrintedBarcode.Attribute("type")!.Value, PrintedBarcode.Value));
             Assert.True(symbology == "EAN13" ? BarcodeEan13.IsValid(barcode) : BarcodeCode128.IsInternalCode128(barcode));
